@@ -548,6 +548,14 @@ public partial class ParentalLock : MonoBehaviour
 		
 	}
 	
+	public virtual void toggleBlockerCollider(bool open)
+	{
+		// The blocker only takes clicks and touches while the lock is open. Without one there is
+		// nothing to do.
+		if(BlockerGO)
+			BlockerGO.collider.enabled = open;
+	}
+	
 	public virtual void destroyBlockerGO()
 	{
 		BlockerGO = GameObject.Find("" + this.gameObject.name + "/blocker");

@@ -1,0 +1,56 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Scene;
+
+public class ParentalLockTests
+{
+	/// <summary>The four numbers that the lock shows, largest first.</summary>
+	private static string[] Numbers() => Engine.drawn.Where(draw => draw.kind == "Button" && int.TryParse(draw.text, out _)).Select(draw => draw.text).OrderByDescending(int.Parse).ToArray();
+
+	private static string State() => Script<ParentalLock>("ParentalLock").getLockState();
+
+	private static bool BlockerHit() => Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(640, 360, 0)), out RaycastHit hit) && hit.collider.name == "blocker";
+
+	[Fact]
+	public void NumbersFromLargestToSmallestUnlockAndTheExampleOpensItAgain()
+	{
+		Program.Start("lock");
+		foreach (string number in Numbers()) Tap(number);
+		Assert.Equal("Success_your unique identifier", State());
+		Assert.Empty(Engine.drawn);
+
+		Run("wait 1.1");
+		Assert.Equal("null", State());
+		Assert.Equal(4, Numbers().Length);
+		Assert.True(BlockerHit());
+
+		// Every frame of "Success" started a callback, and those that come while the lock is open
+		// are ignored: cancelling once they are over leaves it closed.
+		Run("wait 1");
+		Rect cancel = Engine.drawn.Last().rect;
+		Run($"click {cancel.x + cancel.width / 2} {Screen.height - cancel.y - cancel.height / 2}");
+		Assert.Equal("Fail_another unique identifier", State());
+		Run("wait 0.05");
+		Assert.False(BlockerHit());
+	}
+
+	[Fact]
+	public void WrongTapRestartsTheOrderAndFailsOnceTheLimitIsReached()
+	{
+		Program.Start("lock");
+		string[] n = Numbers();
+		foreach (string number in new[] { n[0], n[1], n[2], n[1], n[3] }) Tap(number);
+		Assert.Equal("null", State());
+		// The largest number starts again at once; right taps still count past the limit.
+		foreach (string number in n) Tap(number);
+		Assert.Equal("Success_your unique identifier", State());
+
+		Program.Start("lock");
+		string smallest = Numbers()[3];
+		for (int i = 0; i < 7; i++) Tap(smallest);
+		Assert.Equal("null", State());
+		Tap(smallest);
+		Assert.Equal("Fail_your unique identifier", State());
+	}
+}
