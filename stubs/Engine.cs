@@ -68,14 +68,18 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = step;
 			Time.time = (float)(frame * (double)step);
-			var scripts = new List<MonoBehaviour>();
-			foreach (GameObject go in objects) scripts.AddRange(Array.ConvertAll(go.GetComponents(typeof(MonoBehaviour)), c => (MonoBehaviour)c));
-			foreach (MonoBehaviour script in scripts)
-				if (Live(script) && !script.started)
-				{
-					script.started = true;
-					Send(script, "Start");
-				}
+			List<MonoBehaviour> scripts = Scripts();
+			// What a Start makes starts in the same frame.
+			while (scripts.Exists(script => Live(script) && !script.started))
+			{
+				foreach (MonoBehaviour script in scripts)
+					if (Live(script) && !script.started)
+					{
+						script.started = true;
+						Send(script, "Start");
+					}
+				scripts = Scripts();
+			}
 			SendAll(scripts, "Update");
 			foreach (Routine routine in routines.ToArray())
 				if (!routine.owner) routines.Remove(routine);
@@ -123,6 +127,15 @@ namespace UnityEngine
 			routine.resumeAt = Time.time + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0);
 			routine.frame = frame;
 			routines.Add(routine);
+		}
+
+		private static List<MonoBehaviour> Scripts()
+		{
+			var scripts = new List<MonoBehaviour>();
+			foreach (GameObject go in objects)
+				foreach (Component c in go.components)
+					if (c is MonoBehaviour script) scripts.Add(script);
+			return scripts;
 		}
 
 		private static bool Live(MonoBehaviour script) => script && script.enabled && script.gameObject.inScene;

@@ -44,7 +44,6 @@ public class MenuTests
 	public void PrivacyScreenScrollsByTouchAndClosesFromItsButton()
 	{
 		Program.Start("privacy");
-		Run("wait 0.05");
 		Assert.Contains(Engine.drawn, draw => draw.texture && draw.texture.name == "Logo");
 		GUIDraw text = Engine.drawn.Last();
 		Run("touch Began 640 100", "touch Moved 640 300");
