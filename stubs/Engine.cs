@@ -103,7 +103,6 @@ namespace UnityEngine
 				if (Live(script) && script.started)
 				{
 					GUI.skin = GUI.defaultSkin;
-					GUI.color = Color.white;
 					GUILayout.Reset();
 					Send(script, "OnGUI");
 				}

@@ -51,8 +51,7 @@ public class MenuTests
 		Assert.Equal(text.rect.y - 200 * Engine.step * 2, Engine.drawn.Last().rect.y, 2);
 		Run("touch Ended 640 300");
 
-		Rect close = Engine.drawn.First(draw => draw.texture && draw.texture.name == "Close").rect;
-		Run($"click {close.x + 1} {Screen.height - 1}");
+		Click(Engine.drawn.First(draw => draw.texture && draw.texture.name == "Close").rect);
 		Assert.Null(GameObject.Find("Privacy Policy(Clone)"));
 		Run("wait 0.05");
 		Assert.Empty(Engine.drawn);

@@ -28,8 +28,7 @@ public class ParentalLockTests
 		// Every frame of "Success" started a callback, and those that come while the lock is open
 		// are ignored: cancelling once they are over leaves it closed.
 		Run("wait 1");
-		Rect cancel = Engine.drawn.Last().rect;
-		Run($"click {cancel.x + cancel.width / 2} {Screen.height - cancel.y - cancel.height / 2}");
+		Click(Engine.drawn.Last().rect);
 		Assert.Equal("Fail_another unique identifier", State());
 		Run("wait 0.05");
 		Assert.False(BlockerHit());

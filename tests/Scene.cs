@@ -19,9 +19,8 @@ static class Scene
 	public static string[] Texts() => Engine.drawn.Select(draw => draw.text).ToArray();
 
 	/// <summary>Clicks the middle of what the last frame drew with that text.</summary>
-	public static void Tap(string text)
-	{
-		Rect r = Engine.drawn.First(draw => draw.text == text).rect;
-		Run(FormattableString.Invariant($"click {r.x + r.width / 2} {Screen.height - r.y - r.height / 2}"));
-	}
+	public static void Tap(string text) => Click(Engine.drawn.First(draw => draw.text == text).rect);
+
+	/// <summary>Clicks the middle of a GUI rect.</summary>
+	public static void Click(Rect r) => Run(FormattableString.Invariant($"click {r.x + r.width / 2} {Screen.height - r.y - r.height / 2}"));
 }
