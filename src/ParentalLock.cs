@@ -502,7 +502,7 @@ public partial class ParentalLock : MonoBehaviour
 		{
 		// Resizes the blocker each time the lock opens so it covers the current camera view.
 		// Position uses the screen centre at depth 1 in front of the camera.
-		float BlockerGoHeight = (CurrentCamera.orthographicSize * .01f);
+		float BlockerGoHeight = (CurrentCamera.orthographicSize * 2);
 		float BlockerGoWidth = BlockerGoHeight * Screen.width / Screen.height;
 		
 		BlockerGO.layer = LayerToBlock;
@@ -537,7 +537,7 @@ public partial class ParentalLock : MonoBehaviour
 					// the screen aspect ratio, so it spans the whole view.
 					float x = CurrentCamera.orthographicSize * 2;
 					float y = x * Screen.width / Screen.height;
-					BlockerGO.transform.localScale = new Vector3(y, x, 10);
+					BlockerGO.transform.localScale = new Vector3(y, x, 1);
 					BlockerGO.transform.position = CurrentCamera.ScreenToWorldPoint(new Vector3(Screen.width / 2,Screen.height / 2,1));
 			}
 		}
@@ -560,8 +560,12 @@ public partial class ParentalLock : MonoBehaviour
 	{
 		BlockerGO = GameObject.Find("" + this.gameObject.name + "/blocker");
 							
+		// Edit mode refuses Destroy, so the blocker goes at once there.
 		if(BlockerGO)
-			Destroy(BlockerGO);
+			if(Application.isPlaying)
+				Destroy(BlockerGO);
+			else
+				DestroyImmediate(BlockerGO);
 	}
 	
 	public virtual bool ShouldBlock()

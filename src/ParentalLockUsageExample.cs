@@ -6,6 +6,7 @@ public class ParentalLockUsageExample : MonoBehaviour {
 	
 	private GameObject plGameObject;
 	private ParentalLock PL;
+	private string oldPL_State;
 
 	// Use this for initialization
 	public virtual void Start () 
@@ -57,12 +58,14 @@ public class ParentalLockUsageExample : MonoBehaviour {
 		{
 		}
 		
-		if(cut[0] == "Success")
+		if(cut[0] == "Success" && PL_State != oldPL_State)
 		{
-			// The state stays "Success_..." until the lock is reopened, so this runs every frame
-			// until the coroutine reopens it.
+			// The state stays "Success_..." until the lock is reopened, so the callback starts
+			// only on the frame that the state changes to it.
 			StartCoroutine(PL_calledBackWithID(cut[1]));
 		}
+		
+		oldPL_State = PL_State;
 	}
 	
 	//Example: Open pl lock screen with first ID which calls a new lock screen with another ID
@@ -77,8 +80,7 @@ public class ParentalLockUsageExample : MonoBehaviour {
 			//your code to process
 			yield return new WaitForSeconds(1);
 			
-			// Reopening resets the state to "null", which stops the repeated callbacks for the
-			// previous id.
+			// Reopening resets the state to "null", so a later success calls back again.
 			PL_openLockScreenWithAnID("another unique identifier");
 		}
 	}

@@ -83,7 +83,7 @@ public class PrivacyPolicyGUI : MonoBehaviour
 		{
 			GUILayout.Width(Screen.width - (TextSideBorderInPixles * 2 + 30))
 		});
-		GUILayout.EndArea();
+		GUILayout.EndScrollView();
 		GUILayout.EndArea();
 		GUILayout.EndArea();
 	}

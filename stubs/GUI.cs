@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's immediate-mode GUI, not the engine: each call is kept in the
 // order it is made, with its rect on the screen, for the host to print; that list is this
 // stand-in's renderer. Rects count from the top-left of the screen.
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -110,6 +111,8 @@ namespace UnityEngine
 			public Vector2 origin;
 
 			public float width, next;
+
+			public bool scroll;
 		}
 
 		private const float lineHeight = 20;
@@ -130,10 +133,15 @@ namespace UnityEngine
 			groups.Add(new Group { origin = new Vector2(origin.x + screenRect.x, origin.y + screenRect.y), width = screenRect.width });
 		}
 
-		/// <summary>Closes the innermost area or scroll view.</summary>
-		public static void EndArea()
+		public static void EndArea() => End(false);
+
+		public static void EndScrollView() => End(true);
+
+		/// <summary>Closes the innermost group, which must be of the kind that is ended.</summary>
+		private static void End(bool scroll)
 		{
-			if (groups.Count > 1) groups.RemoveAt(groups.Count - 1);
+			if (groups.Count < 2 || groups[groups.Count - 1].scroll != scroll) throw new InvalidOperationException("GUILayout: mismatched layout group");
+			groups.RemoveAt(groups.Count - 1);
 		}
 
 		/// <summary>Its content is moved up and left by the scroll position, which is returned as it is given.</summary>
@@ -141,7 +149,7 @@ namespace UnityEngine
 		{
 			string text = string.Format(CultureInfo.InvariantCulture, "scroll {0:0.##}, {1:0.##}", scrollPosition.x, scrollPosition.y);
 			Rect view = GUI.Draw("ScrollView", Next(options, 0), text, null, null);
-			groups.Add(new Group { origin = new Vector2(view.x - scrollPosition.x, view.y - scrollPosition.y), width = view.width });
+			groups.Add(new Group { origin = new Vector2(view.x - scrollPosition.x, view.y - scrollPosition.y), width = view.width, scroll = true });
 			return scrollPosition;
 		}
 

@@ -36,6 +36,8 @@ namespace UnityEngine
 			else if (!ReferenceEquals(obj, null)) obj.destroyed = true;
 		}
 
+		public static void DestroyImmediate(Object obj) => Destroy(obj);
+
 		/// <summary>
 		/// Copies the object, its components with their field values and its children into the
 		/// scene. References inside the copied hierarchy are pointed at the copies.

@@ -10,12 +10,14 @@ public class ParentalLockTests
 
 	private static string State() => Script<ParentalLock>("ParentalLock").getLockState();
 
-	private static bool BlockerHit() => Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(640, 360, 0)), out RaycastHit hit) && hit.collider.name == "blocker";
+	/// <summary>Whether a touch near a corner of the screen lands on the blocker.</summary>
+	private static bool BlockerHit() => Physics.Raycast(Camera.main.ScreenPointToRay(new Vector3(100, 100, 0)), out RaycastHit hit) && hit.collider.name == "blocker";
 
 	[Fact]
 	public void NumbersFromLargestToSmallestUnlockAndTheExampleOpensItAgain()
 	{
 		Program.Start("lock");
+		Assert.True(BlockerHit());
 		foreach (string number in Numbers()) Tap(number);
 		Assert.Equal("Success_your unique identifier", State());
 		Assert.Empty(Engine.drawn);
@@ -25,12 +27,11 @@ public class ParentalLockTests
 		Assert.Equal(4, Numbers().Length);
 		Assert.True(BlockerHit());
 
-		// Every frame of "Success" started a callback, and those that come while the lock is open
-		// are ignored: cancelling once they are over leaves it closed.
-		Run("wait 1");
+		// The success called back once: cancelling at once leaves the lock closed.
 		Click(Engine.drawn.Last().rect);
 		Assert.Equal("Fail_another unique identifier", State());
-		Run("wait 0.05");
+		Run("wait 1");
+		Assert.Equal("Fail_another unique identifier", State());
 		Assert.False(BlockerHit());
 	}
 
