@@ -53,30 +53,30 @@ public class PrivacyPolicyGUI : MonoBehaviour
 	{
 		// The shorter screen side, so the logo and close button scale the same in portrait and
 		// landscape.
-		int width = Screen.width;
-		if (Screen.height < Screen.width) width = Screen.height;
+		int shorterSide = Screen.width;
+		if (Screen.height < Screen.width) shorterSide = Screen.height;
 		GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), BackGroundImage);
 		// Height-to-width ratio of the logo. Adding 0f forces float division, e.g. 128 / 256 =
 		// 0.5.
-		float num = (LogoImage.height + 0f) / (LogoImage.width + 0f);
-		float num2 = width * LogoSize;
+		float logoRatio = (LogoImage.height + 0f) / (LogoImage.width + 0f);
+		float logoWidth = shorterSide * LogoSize;
 		// On a 1280×720 screen with LogoSize 0.2 the logo is 144 px wide, and with that 0.5 ratio
 		// it is 72 px tall.
-		GUI.DrawTexture(new Rect(width * LogoOffSetFromLeft, 0, num2, num2 * num), LogoImage);
-		float num3 = width * CloseButtonScale;
-		GUIStyle gUIStyle = new GUIStyle();
+		GUI.DrawTexture(new Rect(shorterSide * LogoOffSetFromLeft, 0, logoWidth, logoWidth * logoRatio), LogoImage);
+		float closeButtonSize = shorterSide * CloseButtonScale;
+		GUIStyle closeButtonStyle = new GUIStyle();
 		// Zero padding lets the close image fill its whole square.
-		gUIStyle.padding = new RectOffset(0, 0, 0, 0);
+		closeButtonStyle.padding = new RectOffset(0, 0, 0, 0);
 		// Destroying the GameObject removes the whole screen, closing it.
-		if (GUI.Button(new Rect(Screen.width - num3, 0, num3, num3), CloseImage, gUIStyle)) UnityEngine.Object.Destroy(gameObject);
+		if (GUI.Button(new Rect(Screen.width - closeButtonSize, 0, closeButtonSize, closeButtonSize), CloseImage, closeButtonStyle)) UnityEngine.Object.Destroy(gameObject);
 		// Text starts below the close button plus TextTopBorder pixels.
-		float num4 = num3 + TextTopBorder;
-		GUILayout.BeginArea(new Rect(TextSideBorderInPixles, num4, Screen.width - TextSideBorderInPixles, Screen.height - num4));
+		float textTop = closeButtonSize + TextTopBorder;
+		GUILayout.BeginArea(new Rect(TextSideBorderInPixles, textTop, Screen.width - TextSideBorderInPixles, Screen.height - textTop));
 		scrollPosition = GUILayout.BeginScrollView(scrollPosition, new GUILayoutOption[]
 		{
 			GUILayout.Width(Screen.width - TextSideBorderInPixles * 2),
-			GUILayout.Height(Screen.height - (num4 + TextTopBorder))
+			GUILayout.Height(Screen.height - (textTop + TextTopBorder))
 		});
 		GUI.color = Color.black;
 		GUILayout.Label(TextToShow, new GUILayoutOption[]
