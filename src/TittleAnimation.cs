@@ -29,8 +29,7 @@ public class TittleAnimation : MonoBehaviour
 		letterStartPosition = new Vector3[letters.Length];
 		for (int i = 0; i < letters.Length; i++)
 		{
-			ref Vector3 reference = ref letterStartPosition[i];
-			reference = letters[i].position;
+			letterStartPosition[i] = letters[i].position;
 		}
 	}
 
