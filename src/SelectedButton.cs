@@ -31,7 +31,7 @@ public class SelectedButton : MonoBehaviour
 		this.animationTime = Time.time - this.animationStart;
 		// Frame = elapsed seconds × speed, held at maxFrame. At speed 1 the last frame is reached
 		// after 5 s and stays.
-		this.currentFrame = Mathf.FloorToInt(Mathf.Clamp(this.animationTime * this.animationSpeed, 0f, (float)SelectedButton.maxFrame));
+		this.currentFrame = Mathf.FloorToInt(Mathf.Clamp(this.animationTime * this.animationSpeed, 0f, SelectedButton.maxFrame));
 		// The strip holds maxFrame + 1 = 6 frames, so frame 3 gives offset 3 / 6 = 0.5.
 		this.textureOffset = 1f / (SelectedButton.maxFrame + 1) * this.currentFrame;
 		this.renderer.material.SetTextureOffset("_MainTex", new Vector2(this.textureOffset, 0f));
