@@ -68,8 +68,8 @@ public class AnimationSelect : MonoBehaviour
 			// are ignored.
 			if (Physics.Raycast(ray, out hitInfo))
 			{
-				Transform transform = hitInfo.transform;
-				if (transform == idleButton)
+				Transform hitTransform = hitInfo.transform;
+				if (hitTransform == idleButton)
 				{
 					if (currentAnimation != "Idle")
 					{
@@ -86,7 +86,7 @@ public class AnimationSelect : MonoBehaviour
 						currentAnimation = "Idle";
 					}
 				}
-				else if (transform == talkButton)
+				else if (hitTransform == talkButton)
 				{
 					if (currentAnimation != "Talk")
 					{
@@ -100,7 +100,7 @@ public class AnimationSelect : MonoBehaviour
 						currentAnimation = "Talk";
 					}
 				}
-				else if (transform == rollingButton)
+				else if (hitTransform == rollingButton)
 				{
 					if (currentAnimation != "Rolling")
 					{
@@ -114,7 +114,7 @@ public class AnimationSelect : MonoBehaviour
 						currentAnimation = "Rolling";
 					}
 				}
-				else if (transform == successButton)
+				else if (hitTransform == successButton)
 				{
 					if (currentAnimation != "Success")
 					{
@@ -128,7 +128,7 @@ public class AnimationSelect : MonoBehaviour
 						currentAnimation = "Success";
 					}
 				}
-				else if (transform == jumpButton)
+				else if (hitTransform == jumpButton)
 				{
 					if (currentAnimation != "Jump")
 					{
@@ -145,7 +145,7 @@ public class AnimationSelect : MonoBehaviour
 						currentAnimation = "Jump";
 					}
 				}
-				else if (transform == idle2Button)
+				else if (hitTransform == idle2Button)
 				{
 					if (currentAnimation != "Idle 2")
 					{
@@ -159,7 +159,7 @@ public class AnimationSelect : MonoBehaviour
 						currentAnimation = "Idle 2";
 					}
 				}
-				else if (transform == runButton)
+				else if (hitTransform == runButton)
 				{
 					if (currentAnimation != "Run")
 					{
@@ -173,7 +173,7 @@ public class AnimationSelect : MonoBehaviour
 						currentAnimation = "Run";
 					}
 				}
-				else if (transform == failureButton)
+				else if (hitTransform == failureButton)
 				{
 					if (currentAnimation != "Failure")
 					{
@@ -187,7 +187,7 @@ public class AnimationSelect : MonoBehaviour
 						currentAnimation = "Failure";
 					}
 				}
-				else if (transform == sleepButton)
+				else if (hitTransform == sleepButton)
 				{
 					if (currentAnimation != "Sleep")
 					{
@@ -201,7 +201,7 @@ public class AnimationSelect : MonoBehaviour
 						currentAnimation = "Sleep";
 					}
 				}
-				else if (transform == walkButton)
+				else if (hitTransform == walkButton)
 				{
 					if (currentAnimation != "Walk")
 					{
